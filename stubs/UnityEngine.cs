@@ -39,10 +39,7 @@ namespace UnityEngine {
 		public GameObject (string name) { this.name = name; AddComponent<Transform> (); }
 		public Transform transform { get { return GetComponent<Transform> (); } }
 		public T GetComponent<T> () { return components.OfType<T> ().FirstOrDefault (); }
-		public T AddComponent<T> () where T : Component, new () {
-			components.Add (new T { gameObject = this });
-			return (T)components.Last ();
-		}
+		public T AddComponent<T> () where T : Component, new () { T c = new T { gameObject = this }; components.Add (c); return c; }
 		public void SetActive (bool value) { active = value; }
 		public static GameObject Find (string name) { return Scene.objects.Find (o => o.active && o.name == name); }
 		internal GameObject Copy (Dictionary<object, object> map) {
