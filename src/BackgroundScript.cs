@@ -17,7 +17,7 @@ public class BackgroundScript : MonoBehaviour {
 		left = c.leftBound;
 		right = c.rightBound;
 		randomize ();
-		Color col; col = sprite.color;
+		Color col = sprite.color;
 		// Each shape starts at a random point in its fade so the 30 shapes don't pulse together.
 		col.a = Random.Range (0f, alpha);
 		sprite.color = col;
@@ -28,7 +28,7 @@ public class BackgroundScript : MonoBehaviour {
 		transform.position = new Vector3 (Random.Range (left, right), Random.Range (down, up), transform.position.z);
 		transform.localScale = new Vector3 (Random.Range (2.0f, 8.0f), Random.Range (2.0f, 8.0f), 1);
 		transform.Rotate (new Vector3 (0, 0, Random.Range (0.0f, 360f)));
-		Color col; col = sprite.color;
+		Color col = sprite.color;
 		col.r = Random.Range (colorMin.x, colorMax.x);
 		// Green and blue copy red, so every shape is grey.
 		col.b = col.r;
@@ -43,7 +43,7 @@ public class BackgroundScript : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		Color col; col = sprite.color;
+		Color col = sprite.color;
 		// Once fully faded out, the shape is invisible, so it moves and reshapes unseen.
 		if (col.a + direction*speed < 0) { col.a = 0; sprite.color = col; randomize(); }
 		else if (col.a + direction*speed > alpha) { col.a = alpha; sprite.color = col; direction = -1; }
